@@ -1,0 +1,22 @@
+using System;
+
+using UnityEngine;
+
+public class Purchase : MonoBehaviour
+{
+
+	public void PayItemByAds(string coins){
+
+		try{
+			PlayerRManager.player.setCoins(PlayerRManager.player.coins+int.Parse(coins));
+		}catch(Exception e){
+
+		}
+	}
+
+	public void PayItem(string payitem){
+
+	}
+	
+
+}

@@ -1,0 +1,39 @@
+using UnityEngine;
+
+public class TerroristForLevel : Terrorist2 {
+
+	protected override void Killed(bool bHitHead)
+	{
+		if(bHitHead)
+			blood -= 2 * GameR.weaponManager.GetCurSelectWeapon().attackPower * defense;
+		else
+			blood -= GameR.weaponManager.GetCurSelectWeapon().attackPower * defense;
+		if(blood>0)// 还有生命值
+		{
+			QDT.qdt.showEnemyBlood(0.01f * blood);
+			GameSoundResPlayR.gameSoundResPlayR.PlayHit();
+		}
+		else
+		{
+			RoleDIe();
+			blood = 0;
+			if(bHitHead)
+			{
+				QDT.qdt.ShowHeadShot();
+				LevelModeManager.headshots++;
+				GameSoundResPlayR.gameSoundResPlayR.PlayNiceSound();
+			}
+			
+			LevelModeManager.killedCount++;
+			QDT.qdt.showEnemyBlood(0);
+			gameObject.tag = "GangstersDeath";
+			man.Stop();
+			man.height = 0.01f;
+			GameSoundResPlayR.gameSoundResPlayR.PlayGDie();
+			ChangeRoleState(RoleState.Die);
+			
+			LevelModeManager.levelModeManager.CheckQGangsters();
+		}
+	}
+
+}
