@@ -37,7 +37,7 @@ public class Terrorist2 : RoleI {
 	
 	void LateUpdate()
 	{
-		if(GameR.gameState == QPS.State.Play)
+		if(GameR.gameState == GameState.Play)
 		{
 			UpdateRole();
 			if(roleState != RoleState.Die)
@@ -168,7 +168,7 @@ public class Terrorist2 : RoleI {
 			break;
 		case RoleState.Die:
 			tLocomotion.DoDie(tAnimIndex.fDie);
-			man.Stop();
+			if(man)man.Stop();
 			break;
 		case RoleState.Hited:
 			break;

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class TerroristForResuedHostage : Terrorist
+public class TerroristForResuedHostage : Terrorist2
 {
 	public static GameObject [] hostageObjs = null; 
 	private Transform hostageTran;

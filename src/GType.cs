@@ -1,0 +1,4 @@
+public enum GType {
+	GTAK47,
+	GTM4
+}

@@ -1,0 +1,10 @@
+public enum GameMode {
+	LevelMode,
+	BreakBomb,
+	HostageRescue,
+	ZombieMode,
+	CompetitiveMode,
+	SniperMode,
+	KnifeMode,
+	EliteMode
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class GameResR : MonoBehaviour {
+	public GameObject lineEf;
+	public GameObject ProjectilePrefab;
+}

@@ -1,0 +1,10 @@
+public enum GameState {
+	MENU,
+	LOADING,
+	EXIT,
+	MAP,
+	LEVELINFO,
+	PROGRESS,
+	Play,
+	GAMEOVER
+}
