@@ -104,6 +104,7 @@ public class MapManagerR
 
     public void CreateMap()
     {
+        Object.Instantiate(this.GetCurMap().getPref(), Vector3.zero, Quaternion.identity);
     }
 
     public void ClearAllMaps()

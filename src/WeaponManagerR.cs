@@ -209,6 +209,17 @@ public class WeaponManagerR {
 		GameObject weaponW;
 		WeaponR weapon;
 		Transform wpnBone2;
+		gun = (GUNS)index;
+		weapon = GetWeapon(index);
+		for(int i=0;i<weapons.Count;i++){
+			weaponO = GetWeapon(i).getPref();
+			if(weaponO)
+				weaponO.SetActive(i==index);
+		}
+		PlayerRManager.player.setCurSelectedGun(index);
+		weaponW = weapon.getPref();
+		weaponW.GetComponent<WeaponAnimR>().draw();
+		Debug.Log("SwitchWeapon:"+gun);
 	}
 	
 
