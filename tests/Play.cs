@@ -23,6 +23,7 @@ public static class Play
 		MenuFps1.bStarted = false;
 		GameR.gameState = GameState.MENU;
 		GameR.bSound = true;
+		AudioSource.played.Clear();
 		output = new StringWriter();
 		Console.SetOut(output);
 		Runner.Start();
