@@ -30,6 +30,15 @@ public static class Play
 		return dataPath;
 	}
 
+	// the game started again over a copy of the saved PlayerPrefs file
+	public static void Restart()
+	{
+		string copy = Path.Combine(Path.GetTempPath(), "fps-tests", Guid.NewGuid().ToString("N"));
+		Directory.CreateDirectory(copy);
+		File.Copy(Path.Combine(Application.persistentDataPath, "PlayerPrefs.json"), Path.Combine(copy, "PlayerPrefs.json"));
+		Start(copy);
+	}
+
 	public static void Do(params string[] lines)
 	{
 		foreach (string line in lines) Runner.Do(line);
