@@ -36,7 +36,8 @@ public static class Runner
 		else if (w[0] == "shoot")
 		{
 			GameObject gangster = Nearest();
-			if (gangster) gangster.SendMessage("HitRole", w.Length > 1 && w[1] == "head");
+			if (GameR.gameState != GameState.Play) Console.WriteLine("no shot: not in a round");
+			else if (gangster) gangster.SendMessage("HitRole", w.Length > 1 && w[1] == "head");
 			else Console.WriteLine("no gangster to shoot");
 		}
 		else
