@@ -74,7 +74,14 @@ public static class Runner
 		if (PlayerRManager.player != null) report += " | coins: " + PlayerRManager.player.coins;
 		report += " | labels: " + string.Join(", ", labels);
 		if (GameObject.FindGameObjectWithTag("Player")) report += " | blood: " + PlayerRManager.player.blood + " | gangsters: " + string.Join(",", roles);
-		if (AudioSource.played.Count > heard) report += " | heard: " + string.Join(",", AudioSource.played.GetRange(heard, AudioSource.played.Count - heard));
+		List<string> sounds = new List<string>();
+		for (int i = heard, n = 1; i < AudioSource.played.Count; i++, n++)
+			if (i + 1 == AudioSource.played.Count || AudioSource.played[i + 1] != AudioSource.played[i])
+			{
+				sounds.Add(AudioSource.played[i] + (n > 1 ? " x" + n : ""));
+				n = 0;
+			}
+		if (sounds.Count > 0) report += " | heard: " + string.Join(",", sounds);
 		heard = AudioSource.played.Count;
 		return report;
 	}

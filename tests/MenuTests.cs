@@ -215,6 +215,7 @@ public class MenuTests
 		Play.Do("Map1", "NextBtn");
 		GameR.gameSoundRes.PlayUpgrade();
 		GameR.gameSoundRes.PlayEquip();
+		GamePlayR.gameSoundResPlay.PlayHit();
 		Assert.Equal(heard, AudioSource.played.Count);
 		GameR.bSound = true;
 		Play.Do("wait 25");

@@ -177,7 +177,14 @@ namespace UnityEngine
 				object[] args = new object[ps.Length];
 				if (ps.Length == 1)
 					args[0] = value is string && ps[0].ParameterType != typeof(string) ? Convert.ChangeType(value, ps[0].ParameterType) : value;
-				m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, args, null);
+				try
+				{
+					m.Invoke(c, BindingFlags.DoNotWrapExceptions, null, args, null);
+				}
+				catch (Exception e)
+				{
+					Debug.LogException(e);
+				}
 			}
 			return found;
 		}
