@@ -123,13 +123,6 @@ namespace UnityEngine
 		public Vector3 TransformDirection(Vector3 direction) { return rotation * direction; }
 		public void Translate(Vector3 translation) { position = position + rotation * translation; }
 		public void Rotate(float xAngle, float yAngle, float zAngle) { localRotation = localRotation * Quaternion.Euler(xAngle, yAngle, zAngle); }
-
-		public Transform Find(string childName)
-		{
-			foreach (Transform c in children)
-				if (c.name == childName) return c;
-			return null;
-		}
 	}
 
 	public static class Random

@@ -122,8 +122,6 @@ namespace UnityEngine
 
 		public static int StringToHash(string name) { return name.GetHashCode(); }
 		public void SetFloat(int id, float value) { parameters[id] = value; }
-		public float GetFloat(int id) { float v; parameters.TryGetValue(id, out v); return v; }
-		public int GetInteger(int id) { return (int)GetFloat(id); }
 
 		public void SetInteger(int id, int value)
 		{
