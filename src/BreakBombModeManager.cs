@@ -33,6 +33,7 @@ public class BreakBombModeManager : MonoBehaviour {
 		int mapIndex = GameR.mapManager.curMapIndex-1;
 		if(GameR.modeManager.getBombBreakModeLevel(mapIndex)<=curSelectLevel)
 			GameR.modeManager.setBombBreakModeLevel(mapIndex,curSelectLevel+1);
+		PreviewLabs.PlayerPrefs.Flush();
 		Debug.Log("Round won");
 	}
 }

@@ -35,6 +35,7 @@ public class HostageRescueModeManager : MonoBehaviour {
 		int mapIndex = GameR.mapManager.curMapIndex-1;
 		if(GameR.modeManager.getHostageRescueModeLevel(mapIndex)<=curSelectLevel)
 			GameR.modeManager.setHostageRescueModeLevel(mapIndex,curSelectLevel+1);
+		PreviewLabs.PlayerPrefs.Flush();
 		Debug.Log("Round won");
 	}
 }

@@ -30,6 +30,7 @@ public class LevelModeManager : MonoBehaviour {
 		int mapIndex = GameR.mapManager.curMapIndex-1;
 		if(GameR.modeManager.getLevelModeLevel(mapIndex)<=BreakBombModeManager.curSelectLevel)
 			GameR.modeManager.setLevelModeLevel(mapIndex,BreakBombModeManager.curSelectLevel+1);
+		PreviewLabs.PlayerPrefs.Flush();
 		Debug.Log("Round won");
 	}
 }

@@ -27,8 +27,11 @@ public class RoundTests
 		Assert.Equal(3, LevelModeManager.headshots);
 		Assert.Equal(GameState.GAMEOVER, GameR.gameState);
 		Assert.False(GameR.gameManager.bGameOver);
-		Assert.Equal(2, GameR.modeManager.getLevelModeLevel(GameR.mapManager.curMapIndex - 1));
+		int mapIndex = GameR.mapManager.curMapIndex - 1;
+		Assert.Equal(2, GameR.modeManager.getLevelModeLevel(mapIndex));
 		Assert.True(Play.Heard("nice") == 3 && Play.Heard("gDie") == 3);
+		Play.Restart();
+		Assert.Equal(2, GameR.modeManager.getLevelModeLevel(mapIndex));
 	}
 
 	[Fact]
