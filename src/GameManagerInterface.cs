@@ -84,7 +84,7 @@ public class GameManagerInterface
             }
         }
         catch (Exception ex) {
-            
+            ret = -1;
         }
     }
 
@@ -133,7 +133,7 @@ public class GameManagerInterface
         }
         catch (Exception ex)
         {
-
+            ret = -1;
         }
     }
 

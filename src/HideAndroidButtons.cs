@@ -7,11 +7,12 @@ public class HideAndroidButtons : MonoBehaviour
 	const int SYSTEM_UI_FLAG_FULLSCREEN = 0x00000004;
  
 	private AndroidJavaObject decorView;
+	private AndroidJavaObject activity;
 	private int osVersion;
     void Start()
     {
 		AndroidJavaClass jc = new AndroidJavaClass("com.unity3d.player.UnityPlayer");
-		AndroidJavaObject activity = jc.GetStatic<AndroidJavaObject>("currentActivity");
+		activity = jc.GetStatic<AndroidJavaObject>("currentActivity");
 		AndroidJavaObject window = activity.Call<AndroidJavaObject>("getWindow");
 		decorView = window.Call<AndroidJavaObject>("getDecorView");
 		osVersion = activity.Call<int>("getAndroidOSVersion");
@@ -35,6 +36,8 @@ public class HideAndroidButtons : MonoBehaviour
  
 	void TurnImmersiveModeOn()
 	{
-		decorView.Call("setSystemUiVisibility",SYSTEM_UI_FLAG_IMMERSIVE_STICKY | SYSTEM_UI_FLAG_HIDE_NAVIGATION | SYSTEM_UI_FLAG_FULLSCREEN);
+		activity.Call("runOnUiThread", new AndroidJavaRunnable(delegate {
+			decorView.Call("setSystemUiVisibility",SYSTEM_UI_FLAG_IMMERSIVE_STICKY | SYSTEM_UI_FLAG_HIDE_NAVIGATION | SYSTEM_UI_FLAG_FULLSCREEN);
+		}));
 	}
 }

@@ -163,7 +163,6 @@ public class ModeManagerR
         this.knifeModeActive = PlayerPrefs.GetBool("mode.active" + GameMode.KnifeMode, false);
         this.sniperModeActive = PlayerPrefs.GetBool("mode.active" + GameMode.SniperMode, false);
         this.zombieModeLevel = PlayerPrefs.GetInt("ZombieModeLevel", 1);
-        this.zombieModeLevel = 4;
         this.curMode = GameMode.LevelMode;
     }
 

@@ -192,9 +192,19 @@ public class PlayerR {
     }
 
     public void setETJ(bool bWin, int EKills, int EHeadShots) {
+        if (bWin) {
+            this.EWin++;
+        } else {
+            this.ELost++;
+        }
+        this.EHeadShots += EHeadShots;
         if(EKills > this.EKills ) {
+            this.EKills = EKills;
             PreviewLabs.PlayerPrefs.SetInt(PlayerREKills, EKills);
         }
+        PreviewLabs.PlayerPrefs.SetInt(PlayerREWin, this.EWin);
+        PreviewLabs.PlayerPrefs.SetInt(PlayerRELost, this.ELost);
+        PreviewLabs.PlayerPrefs.SetInt(PlayerREHeadShots, this.EHeadShots);
 
         PreviewLabs.PlayerPrefs.Flush();
     }

@@ -29,6 +29,7 @@ public class ShowMessage : MonoBehaviour {
             ta[i].duration = 0.5f;
             ta[i].Play();
         }
+        CancelInvoke("PlayAlphaBack");
         Invoke("PlayAlphaBack", showTime - 2);
     }
 

@@ -7,7 +7,7 @@ public class TerroristForResuedHostage2 : Terrorist2 {
 	private bool bNursedHostage;
 	protected override void PlayFightingAi ()
 	{
-		if(tAnimIndex.fStandRunWalkOrCrouchShoot != 0 && tAnimIndex.fStandRunWalkOrCrouchShoot != 3 )
+		if(tAnimIndex.fStandRunWalkOrCrouchShoot != 0 && tAnimIndex.fStandRunWalkOrCrouchShoot != 1 )
 		{
 			man.SetDestination(destination);
 			if(Distance2Pos(transform.position, man.destination) <= REACHTARGETDISTANCE)

@@ -176,12 +176,14 @@ public class DataTests
 		p.setSTJ(true, 5, 2);
 		p.setKTJ(false, 1, 0);
 		p.setETJ(true, 9, 3);
+		p.setETJ(false, 5, 1);
 		p.AddKillCount(4);
 		Play.Restart();
 		p = PlayerRManager.player;
 		Assert.True(p.coins == 900 && p.defense == 3 && p.curSelectedSubGun == 5 && p.bGift2 && !p.bGift1 && p.bUnlockM249);
 		Assert.True(p.name == "Ann" && p.head == 2 && p.pid == "p1" && p.allKillCount == 4);
-		Assert.True(p.SWin == 1 && p.SKills == 5 && p.SHeadShots == 2 && p.KLost == 1 && p.EKills == 9);
+		Assert.True(p.SWin == 1 && p.SKills == 5 && p.SHeadShots == 2 && p.KLost == 1);
+		Assert.True(p.EKills == 9 && p.EWin == 1 && p.ELost == 1 && p.EHeadShots == 4);
 	}
 
 	[Fact]
@@ -235,6 +237,8 @@ public class DataTests
 		Assert.Equal(20, GameR.modeManager.zombieModeLevel);
 		for (int i = 1; i <= 4; i++) Assert.Equal(i <= 2, GameR.mapManager.GetMapByIndex(i).isActive());
 		Assert.Equal(8, GameR.mapManager.getZombieModeMap(3));
+		Play.Restart();
+		Assert.Equal(20, GameR.modeManager.zombieModeLevel);
 	}
 
 	[Fact]

@@ -227,7 +227,7 @@ public class MenuTests
 	{
 		Play.Start();
 		string log = Play.Log();
-		Assert.Contains("getDecorView.setSystemUiVisibility(4102)", log);
+		Assert.Contains("currentActivity.runOnUiThread(UnityEngine.AndroidJavaRunnable)\nAndroid getDecorView.setSystemUiVisibility(4102)", log);
 		Assert.Contains("Analytics: event StartGame Start SG 1", log);
 		Play.Do("send HideAndroidButtons OnApplicationFocus true");
 		Assert.Contains("setSystemUiVisibility", Play.Log());

@@ -148,5 +148,16 @@ public class RoundTests
 		GameObject.FindGameObjectWithTag("Player").transform.position = guards[0].transform.position + new Vector3(3, 0, 0);
 		Play.Do("wait 0.1");
 		Assert.Equal(RoleState.Fighting, guards[0].roleState);
+		// a guard that crouches to shoot stands its time, then chooses again
+		foreach (Terrorist2 g in guards) g.attackTimeInterval = 1000;
+		foreach (Terrorist2 g in guards)
+		{
+			GameObject.FindGameObjectWithTag("Player").transform.position = g.transform.position + new Vector3(3, 0, 0);
+			Play.Do("wait 0.1");
+			g.tAnimIndex.fStandRunWalkOrCrouchShoot = 1;
+			int frames = 0;
+			while (frames < 220 && g.tAnimIndex.fStandRunWalkOrCrouchShoot == 1) { Engine.Frame(); frames++; }
+			Assert.True(frames >= 108 && frames < 220 && g.roleState == RoleState.Fighting);
+		}
 	}
 }

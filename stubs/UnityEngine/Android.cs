@@ -1,5 +1,6 @@
 // Stand-in for Unity's Android bridge and web request (UnityEngine.dll): the "device" logs every call it is
-// given and answers getAndroidOSVersion from the ANDROID_OS_VERSION setting; WWW posts with HttpClient
+// given, answers getAndroidOSVersion from the ANDROID_OS_VERSION setting, runs runOnUiThread's runnable on
+// its UI thread and, as Android does, refuses a view's call from any other thread; WWW posts with HttpClient
 // (which honours the http_proxy setting).
 using System;
 using System.Net.Http;
@@ -7,9 +8,12 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
+	public delegate void AndroidJavaRunnable();
+
 	public class AndroidJavaObject
 	{
 		protected string className;
+		static bool onUiThread;
 
 		public AndroidJavaObject(string className) { this.className = className; }
 
@@ -17,7 +21,15 @@ namespace UnityEngine
 
 		public T Call<T>(string methodName, params object[] args)
 		{
+			if (className == "getDecorView" && !onUiThread)
+				throw new Exception("CalledFromWrongThreadException: only the UI thread may touch its views");
 			Debug.Log("Android " + className + "." + methodName + "(" + string.Join(", ", args) + ")");
+			if (methodName == "runOnUiThread")
+			{
+				onUiThread = true;
+				((AndroidJavaRunnable)args[0])();
+				onUiThread = false;
+			}
 			object result = null;
 			if (typeof(T) == typeof(AndroidJavaObject)) result = new AndroidJavaObject(methodName);
 			if (methodName == "getAndroidOSVersion")
