@@ -65,7 +65,7 @@ public class MapR : UnityEngine.Object
     public void setActive(bool active)
     {
         this.active = active;
-        PlayerPrefs.SetBool("M.active" + this.spriteName, active);
+        PlayerPrefs.SetBool(MapActive + this.spriteName, active);
         PlayerPrefs.Flush();
     }
 
@@ -81,18 +81,18 @@ public class MapR : UnityEngine.Object
 
     public void setMapRank(int level, int stars)
     {
-        PlayerPrefs.SetInt("M.rank" + this.spriteName + level, stars);
+        PlayerPrefs.SetInt(MapRank + this.spriteName + level, stars);
         PlayerPrefs.Flush();
     }
 
     public int getMapRank(int level)
     {
-        return PlayerPrefs.GetInt("M.rank" + this.spriteName + level, 0);
+        return PlayerPrefs.GetInt(MapRank + this.spriteName + level, 0);
     }
 
     public void initMap()
     {
-        this.active = PlayerPrefs.GetBool("M.active" + this.spriteName, false);
+        this.active = PlayerPrefs.GetBool(MapActive + this.spriteName, false);
     }
 
     public MapR()

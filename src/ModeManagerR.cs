@@ -77,14 +77,14 @@ public class ModeManagerR
                 this.sniperModeActive = true;
                 break;
         }
-        PlayerPrefs.SetBool("mode.active" + gm, true);
+        PlayerPrefs.SetBool(ModeActive + gm, true);
         PlayerPrefs.Flush();
     }
 
     public void SetZombieModeLevel(int zml)
     {
         this.zombieModeLevel = zml;
-        PlayerPrefs.SetInt("ZombieModeLevel", zml);
+        PlayerPrefs.SetInt(ZombieModeLevel, zml);
         PlayerPrefs.Flush();
         if (this.zombieModeLevel >= 10)
         {
@@ -124,19 +124,19 @@ public class ModeManagerR
     {
         switch (gameMode) {
             case GameMode.BreakBomb:
-                PlayerPrefs.SetInt("BombBreakModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
+                PlayerPrefs.SetInt(BombBreakModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
                 PlayerPrefs.Flush();
                 break;
             case GameMode.HostageRescue:
-                PlayerPrefs.SetInt("HostageRescueModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
+                PlayerPrefs.SetInt(HostageRescueModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
                 PlayerPrefs.Flush();
                 break;
             case GameMode.ZombieMode:
-                PlayerPrefs.SetInt("ZombieModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
+                PlayerPrefs.SetInt(ZombieModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
                 PlayerPrefs.Flush();
                 break;
             case GameMode.LevelMode:
-                PlayerPrefs.SetInt("LevelModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
+                PlayerPrefs.SetInt(LevelModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, stars);
                 PlayerPrefs.Flush();
                 break;
         }
@@ -146,13 +146,13 @@ public class ModeManagerR
     {
         switch (gameMode) {
             case GameMode.BreakBomb:
-                return PlayerPrefs.GetInt("BombBreakModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
+                return PlayerPrefs.GetInt(BombBreakModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
             case GameMode.HostageRescue:
-                return PlayerPrefs.GetInt("HostageRescueModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
+                return PlayerPrefs.GetInt(HostageRescueModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
             case GameMode.ZombieMode:
-                return PlayerPrefs.GetInt("ZombieModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
+                return PlayerPrefs.GetInt(ZombieModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
             case GameMode.LevelMode:
-                return PlayerPrefs.GetInt("LevelModeStars" + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
+                return PlayerPrefs.GetInt(LevelModeStars + GameR.mapManager.GetMapByIndex(mapIndex).name + level, 0);
             default:
                 return 0;
         }
@@ -160,46 +160,46 @@ public class ModeManagerR
 
     public void initMode()
     {
-        this.knifeModeActive = PlayerPrefs.GetBool("mode.active" + GameMode.KnifeMode, false);
-        this.sniperModeActive = PlayerPrefs.GetBool("mode.active" + GameMode.SniperMode, false);
-        this.zombieModeLevel = PlayerPrefs.GetInt("ZombieModeLevel", 1);
+        this.knifeModeActive = PlayerPrefs.GetBool(ModeActive + GameMode.KnifeMode, false);
+        this.sniperModeActive = PlayerPrefs.GetBool(ModeActive + GameMode.SniperMode, false);
+        this.zombieModeLevel = PlayerPrefs.GetInt(ZombieModeLevel, 1);
         this.curMode = GameMode.LevelMode;
     }
 
     public int getBombBreakModeLevel(int mapindex)
     {
-        return PlayerPrefs.GetInt("BombBreakModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
+        return PlayerPrefs.GetInt(BombBreakModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
     }
     public void setBombBreakModeLevel(int mapindex, int level)
     {
-        PlayerPrefs.SetInt("BombBreakModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, level);
+        PlayerPrefs.SetInt(BombBreakModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, level);
     }
 
     public int getHostageRescueModeLevel(int mapindex)
     {
-        return PlayerPrefs.GetInt("HostageRescueModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
+        return PlayerPrefs.GetInt(HostageRescueModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
     }
     public void setHostageRescueModeLevel(int mapindex, int level)
     {
-        PlayerPrefs.SetInt("HostageRescueModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, level);
+        PlayerPrefs.SetInt(HostageRescueModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, level);
     }
 
     public int getLevelModeLevel(int mapindex)
     {
-        return PlayerPrefs.GetInt("LevelModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
+        return PlayerPrefs.GetInt(LevelModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
     }
     public void setLevelModeLevel(int mapindex, int level)
     {
-        PlayerPrefs.SetInt("LevelModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, level);
+        PlayerPrefs.SetInt(LevelModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, level);
     }
 
     public int getZombieModeLevel(int mapindex)
     {
-        return PlayerPrefs.GetInt("ZombieModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
+        return PlayerPrefs.GetInt(ZombieModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, 1);
     }
     public void setZombieModeLevel(int mapindex, int level)
     {
-        PlayerPrefs.SetInt("ZombieModeLevel" + GameR.mapManager.GetMapByIndex(mapindex).name, level);
+        PlayerPrefs.SetInt(ZombieModeLevel + GameR.mapManager.GetMapByIndex(mapindex).name, level);
     }
 
     public void CreateModeRoles()
