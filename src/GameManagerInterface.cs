@@ -25,17 +25,9 @@ public class GameManagerInterface
         ret = -1;
     }
 
-    void Reset2()
-    {
-        good_id = null;
-        usersArray = new ArrayList();
-        rankUsersArray = new ArrayList();
-        ret = -1;
-    }
-
     public IEnumerator loginByDevNo(int gid, string devn, int init, int himg, string name, GameObject go, string method) {
         Debug.Log("devn:" + devn);
-        Reset2();
+        Reset();
         Hashtable data = new Hashtable();
         data["gid"] = String.Empty + gid;
         data["devn"] = devn;
@@ -91,28 +83,24 @@ public class GameManagerInterface
 
     public IEnumerator exchangeGood(string code, long gid, GameObject go, string method)
     {
-        bool invalidSession = false;
-        if (!invalidSession)
+        Reset();
+        Hashtable data = new Hashtable();
+        data["code"] = code;
+        data["gid"] = String.Empty + gid;
+        string str_params = LitJson.JsonMapper.ToJson(data);
+        byte[] post_data = System.Text.Encoding.UTF8.GetBytes(str_params);
+        WWW www_instance = new WWW(Server + "exchangeGood_NS", post_data);
+        yield return www_instance;
+        if (www_instance.error != null)
         {
-             Reset();
-            Hashtable data = new Hashtable();
-            data["code"] = code;
-            data["gid"] = String.Empty + gid;
-            string str_params = LitJson.JsonMapper.ToJson(data);
-            byte[] post_data = System.Text.Encoding.UTF8.GetBytes(str_params);
-            WWW www_instance = new WWW(Server + "exchangeGood_NS", post_data);
-            yield return www_instance;
-            if (www_instance.error != null)
-            {
-                Debug.Log(www_instance.error);
-                ShowMessage.msg.showMsg(www_instance.error);
-            }
-            else
-            {
-                exchangeGoodRet(www_instance.text);
-            }
-            go.SendMessage(method);
+            Debug.Log(www_instance.error);
+            ShowMessage.msg.showMsg(www_instance.error);
         }
+        else
+        {
+            exchangeGoodRet(www_instance.text);
+        }
+        go.SendMessage(method);
     }
 
     private void exchangeGoodRet(string postRet)

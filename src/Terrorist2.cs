@@ -364,9 +364,7 @@ public class Terrorist2 : RoleI {
 	
 	protected void SpawnProjectiles(Vector3 pos,Quaternion r)
 	{
-		GameObject shootTemp = null;
-		
-		shootTemp = (GameObject) vp_Utility.Instantiate(GamePlayR.gameRes.ProjectilePrefab,pos,r);
+		GameObject shootTemp = (GameObject) vp_Utility.Instantiate(GamePlayR.gameRes.ProjectilePrefab,pos,r);
 		shootTemp.SendMessage("SetSender", transform, SendMessageOptions.DontRequireReceiver);
 		SetSpread(0, shootTemp.transform);
 	}

@@ -205,10 +205,8 @@ public class WeaponManagerR {
 
 		GUNS gun;
 		GameObject weaponO;
-		Transform weaponP;
 		GameObject weaponW;
 		WeaponR weapon;
-		Transform wpnBone2;
 		gun = (GUNS)index;
 		weapon = GetWeapon(index);
 		for(int i=0;i<weapons.Count;i++){
@@ -271,14 +269,9 @@ public class WeaponManagerR {
 			weapons.Add(wr);
 		}
 
-		WeaponR wr2 = new WeaponR();
-		weapons.Add(wr2);
-
-		WeaponR wr3 = new WeaponR();
-		weapons.Add(wr3);
-
-		WeaponR wr4 = new WeaponR();
-		weapons.Add(wr4);
+		weapons.Add(new WeaponR());
+		weapons.Add(new WeaponR());
+		weapons.Add(new WeaponR());
 	}
 	
 	public void SetWeaponsPref(GameObject[] wpo){
