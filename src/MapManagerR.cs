@@ -130,7 +130,7 @@ public class MapManagerR
         }
     }
 
-    public void setMapsRref(GameObject[] mapsO)
+    public void setMapsPref(GameObject[] mapsO)
     {
         for (int i = 0; i < mapsO.Length; i++)
         {

@@ -96,26 +96,26 @@ public class ModeManagerR
         }
         if (this.zombieModeLevel >= 20)
         {
-            MapR mapByIndex2 = GameR.mapManager.GetMapByIndex(2);
-            if (!mapByIndex2.active)
+            MapR mapByIndex = GameR.mapManager.GetMapByIndex(2);
+            if (!mapByIndex.active)
             {
-                mapByIndex2.setActive(true);
+                mapByIndex.setActive(true);
             }
         }
         if (this.zombieModeLevel >= 30)
         {
-            MapR mapByIndex3 = GameR.mapManager.GetMapByIndex(3);
-            if (!mapByIndex3.active)
+            MapR mapByIndex = GameR.mapManager.GetMapByIndex(3);
+            if (!mapByIndex.active)
             {
-                mapByIndex3.setActive(true);
+                mapByIndex.setActive(true);
             }
         }
         if (this.zombieModeLevel >= 40)
         {
-            MapR mapByIndex4 = GameR.mapManager.GetMapByIndex(4);
-            if (!mapByIndex4.active)
+            MapR mapByIndex = GameR.mapManager.GetMapByIndex(4);
+            if (!mapByIndex.active)
             {
-                mapByIndex4.setActive(true);
+                mapByIndex.setActive(true);
             }
         }
     }

@@ -47,15 +47,15 @@ public class WeaponR : Object{
 
 	public int bullets;
 
-	private float attackPower2;
+	private float baseAttackPower;
 
 	public float attackPower{
 		get{
-			return attackPower2 + (LV/5.0f * attackPower2);
+			return baseAttackPower + (LV/5.0f * baseAttackPower);
 		}
 
 		set{
-			attackPower2 = value;
+			baseAttackPower = value;
 		}
 	}
 
@@ -225,9 +225,9 @@ public class WeaponR : Object{
 
 	public void initWeapon(){
 		bullets = PreviewLabs.PlayerPrefs.GetInt(WeaponBullet+spriteName, 0);
-		attackPower2 = PreviewLabs.PlayerPrefs.GetFloat(WeaponAttackPower+spriteName, 0f);
-		if(attackPower2<=0){
-			attackPower2 = initAttackPower;
+		baseAttackPower = PreviewLabs.PlayerPrefs.GetFloat(WeaponAttackPower+spriteName, 0f);
+		if(baseAttackPower<=0){
+			baseAttackPower = initAttackPower;
 		}
 
 		active = PreviewLabs.PlayerPrefs.GetBool(WeaponActive+spriteName, false);

@@ -251,7 +251,7 @@ public class DataTests
 			prefabs[i] = GameObject.Prefab("map" + (i + 1));
 			prefabs[i].tag = "MAP";
 		}
-		GameR.mapManager.setMapsRref(prefabs);
+		GameR.mapManager.setMapsPref(prefabs);
 		GameR.mapManager.CreateMap();
 		Assert.Equal("map3", GameObject.FindGameObjectWithTag("MAP").name);
 		GameR.mapManager.ClearAllMaps();
